@@ -1,0 +1,6 @@
+/// <summary>
+/// Empty payload raised to close the active conversation.
+/// </summary>
+public class ConversationEnded
+{
+}

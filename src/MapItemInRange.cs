@@ -1,0 +1,7 @@
+/// <summary>
+/// A null MapItem means the player left the item's range.
+/// </summary>
+public class MapItemInRange
+{
+    public MapItemAction MapItem;
+}

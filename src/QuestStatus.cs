@@ -1,0 +1,12 @@
+using UnityEngine;
+
+/// <summary>
+/// Tasks advance only from Started; the others are left unchanged.
+/// </summary>
+public enum QuestStatus
+{
+    NotVisible,
+    Started,
+    Completed,
+    Failed
+}
