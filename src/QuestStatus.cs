@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public enum QuestStatus
 {
-    NotVisible,
+    NotAvailable,
     Started,
     Completed,
     Failed
