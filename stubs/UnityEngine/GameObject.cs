@@ -81,10 +81,10 @@ namespace UnityEngine
         {
             transform.parent = null;
 
-            foreach (var gameObject in transform.GetComponentsInChildren<Transform>())
+            foreach (var part in transform.GetComponentsInChildren<Transform>())
             {
-                gameObject.gameObject.Destroyed = true;
-                Engine.Objects.Remove(gameObject.gameObject);
+                part.gameObject.Destroyed = true;
+                Engine.Objects.Remove(part.gameObject);
             }
         }
     }

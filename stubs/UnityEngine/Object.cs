@@ -25,14 +25,14 @@ namespace UnityEngine
         /// <summary>
         /// Takes effect at the end of the frame.
         /// </summary>
-        public static void Destroy(Object gameObject)
+        public static void Destroy(Object obj)
         {
-            Engine.Destroyed.Add((GameObject)gameObject);
+            Engine.Destroyed.Add((GameObject)obj);
         }
 
-        public static void DestroyImmediate(Object gameObject)
+        public static void DestroyImmediate(Object obj)
         {
-            ((GameObject)gameObject).Remove();
+            ((GameObject)obj).Remove();
         }
 
         /// <summary>
