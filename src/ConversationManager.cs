@@ -81,9 +81,9 @@ public class ConversationManager : MonoBehaviour
 
         if (ActiveDialogue != null)
         {
-            // ActiveDialogue is never cleared, so each later end repeats the completion event for
-            // the last dialogue.
+            // Cleared after firing so each dialogue reports completion only once.
             ActiveDialogue.OnConversationCompleted.Invoke(new ExecuteGameAction());
+            ActiveDialogue = null;
         }
 
         if (ActiveDynamicDialogue != null)

@@ -24,7 +24,14 @@ public class InventoryManager : ListSelector<InventoryListItem, ItemScript>
 
     protected override void OnItemRefresh()
     {
-        // Reads SelectedItem, so it needs an item selected before the refresh.
+        // With nothing held nothing is selected, and the details are blank.
+        if (SelectedItem == null)
+        {
+            MaxItems.text = ItemName.text = Description.text = "";
+            ItemRender.sprite = null;
+            return;
+        }
+
         MaxItems.text = $"{SelectedItem.Count} / {SelectedItem.MaxCount}";
         ItemName.text = SelectedItem.Name;
         Description.text = SelectedItem.Description;

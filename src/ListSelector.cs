@@ -38,7 +38,7 @@ public abstract class ListSelector<TType, TWrapper> : MonoBehaviour where TType 
                 IsActive = false;
             }
 
-            if (Input.GetKeyDown(KeyCode.W))
+            if (Input.GetKeyDown(KeyCode.W) && Items.Count > 0)
             {
                 Items[Index].IsActive = false;
                 Index--;
@@ -49,7 +49,7 @@ public abstract class ListSelector<TType, TWrapper> : MonoBehaviour where TType 
                 SelectedItem = Items[Index].WrappedItem;
                 OnItemRefresh();
             }
-            else if (Input.GetKeyDown(KeyCode.S))
+            else if (Input.GetKeyDown(KeyCode.S) && Items.Count > 0)
             {
                 var c = Items.Count;
                 Items[Index].IsActive = false;
@@ -66,8 +66,7 @@ public abstract class ListSelector<TType, TWrapper> : MonoBehaviour where TType 
     protected abstract void OnItemRefresh();
 
     /// <summary>
-    /// Rebuilds every row from newList and selects the first entry; an empty list throws at
-    /// Items[0].
+    /// Rebuilds every row from newList and selects the first entry; an empty list selects nothing.
     /// </summary>
     protected void Repopulate(List<TWrapper> newList)
     {
@@ -88,8 +87,14 @@ public abstract class ListSelector<TType, TWrapper> : MonoBehaviour where TType 
             Items.Add(gameItem);
         }
 
-        Items[0].IsActive = true;
-        this.SelectedItem = Items[0].WrappedItem;
+        this.SelectedItem = default;
+
+        if (Items.Count > 0)
+        {
+            Items[0].IsActive = true;
+            this.SelectedItem = Items[0].WrappedItem;
+        }
+
         Index = 0;
     }
 }

@@ -53,9 +53,11 @@ public class MapItemsManager : MonoBehaviour
     {
         if (_mapItem != null)
         {
+            // Restrictors are checked again, as the last actions may have made one fail.
+            _mapItem.UpdateActive();
+
             if (_mapItem.IsActive)
             {
-                // Uses IsActive from the last range check, not a fresh evaluation.
                 foreach (var baseAction in _mapItem.ActionToInvoke)
                 {
                     // The map item's Code is passed in the NpcId slot.

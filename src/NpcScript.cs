@@ -55,7 +55,10 @@ public class NpcScript : MonoBehaviour
 
     private void OnTriggerExit2D(Collider2D col)
     {
-        // Leaving sends a null NPC, clearing whichever NPC was in range, even another one.
-        _npcManager._npcInRangeEvent.Invoke(new NpcInRangeEvent { });
+        // Leaving sends a null NPC only when this NPC is the one in range.
+        if (_npcManager.NpcInRange == this)
+        {
+            _npcManager._npcInRangeEvent.Invoke(new NpcInRangeEvent { });
+        }
     }
 }

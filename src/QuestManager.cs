@@ -27,7 +27,7 @@ public class QuestManager : ListSelector<QuestListItem, QuestScript>
     // Use this for initialization
     private void Start()
     {
-        // OnItemRefresh reads SelectedItem, which must already be set here.
+        // OnItemRefresh reads SelectedItem, set when the log opened.
         OnItemRefresh();
     }
 
@@ -44,8 +44,8 @@ public class QuestManager : ListSelector<QuestListItem, QuestScript>
 
                 var groups = quest.Tasks.GroupBy(x => x.Phase);
 
-                // 99 is the ceiling, so tasks in phases above 99 are never the starting group.
-                var minPhase = 99;
+                // With no tasks nothing starts.
+                var minPhase = int.MaxValue;
 
                 foreach (var item in quest.Tasks)
                 {
@@ -56,7 +56,7 @@ public class QuestManager : ListSelector<QuestListItem, QuestScript>
                 }
 
                 // Only tasks in the lowest phase start; later phases start as earlier ones finish.
-                foreach (var task in groups.First(x => x.Key == minPhase))
+                foreach (var task in groups.Where(x => x.Key == minPhase).SelectMany(x => x))
                 {
                     task.Status = QuestStatus.Started;
                 }
@@ -74,6 +74,12 @@ public class QuestManager : ListSelector<QuestListItem, QuestScript>
 
     protected override void OnItemRefresh()
     {
+        // An empty log selects nothing, so there is nothing to show.
+        if (SelectedItem == null)
+        {
+            return;
+        }
+
         Name.text = SelectedItem.QuestName;
         Description.text = SelectedItem.Description;
 
@@ -120,19 +126,15 @@ public class QuestManager : ListSelector<QuestListItem, QuestScript>
                 {
                     var groups = quest.Tasks.GroupBy(x => x.Phase);
 
-                    // The loop runs max times over groups in first-seen order, assuming phases are
-                    // 1, 2, 3 and so on, with tasks listed by phase.
-                    var max = groups.Max(x => x.Key);
-
-                    var groupList = groups.ToList();
+                    // Groups are read in phase order, whatever the phase numbers or task order.
+                    var groupList = groups.OrderBy(x => x.Key).ToList();
 
                     var isStarted = false;
                     var goNext = false;
 
                     var currentPhase = 0;
 
-                    // With phases 1 to 3, max is 3 and the loop reads three groups.
-                    for (int i = 0; i < max; i++)
+                    for (int i = 0; i < groupList.Count; i++)
                     {
                         var group = groupList[i];
 

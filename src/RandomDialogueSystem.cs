@@ -16,9 +16,9 @@ public class RandomDialogueSystem : DynamicDialogueSystem
         var maxValue = validDialogues.Count;
 
         // Integer Random.Range excludes the upper bound, so with 3 candidates it yields 0 to 2;
-        // with none, indexing throws.
+        // with none it yields 0, and no node (null) is given.
         var number = Random.Range(0, maxValue);
 
-        return validDialogues[number];
+        return validDialogues.ElementAtOrDefault(number);
     }
 }

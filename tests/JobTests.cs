@@ -126,9 +126,12 @@ public class JobTests
     [Fact]
     public void QuestLogShowsTheQuestsTasksAndRewardsAndCloses()
     {
-        var screens = Play("q", "q", ToElder, ElderToBush, "q .");
+        var errors = new StringWriter();
+        System.Console.SetError(errors);
+        var screens = Play("q s w", "q", ToElder, ElderToBush, "q .");
 
         Assert.Equal("0, 0\nQuests\n", screens[2]);
+        Assert.Equal("", errors.ToString());
         Assert.Contains("[Selected] Herbs for the Elder", screens[6]);
         Assert.Contains("The Elder needs herbs", screens[6]);
         Assert.Contains("Collect 2 of Herbs\n      1\n      [Done]", screens[6]);
