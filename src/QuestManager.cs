@@ -42,8 +42,6 @@ public class QuestManager : ListSelector<QuestListItem, QuestScript>
             {
                 quest.Status = QuestStatus.Started;
 
-                var groups = quest.Tasks.GroupBy(x => x.Phase);
-
                 // With no tasks nothing starts.
                 var minPhase = int.MaxValue;
 
@@ -56,7 +54,7 @@ public class QuestManager : ListSelector<QuestListItem, QuestScript>
                 }
 
                 // Only tasks in the lowest phase start; later phases start as earlier ones finish.
-                foreach (var task in groups.Where(x => x.Key == minPhase).SelectMany(x => x))
+                foreach (var task in quest.Tasks.Where(x => x.Phase == minPhase))
                 {
                     task.Status = QuestStatus.Started;
                 }
