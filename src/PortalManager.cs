@@ -44,9 +44,7 @@ public class PortalManager : MonoBehaviour
             else
             {
                 // An inactive portal has a failing restrictor; First throws if none fails.
-                var emRestrictor = PortalInRange.Restrictors.First(x => !x.CouldActivate());
-
-                PortalInRangeIndicator.text = emRestrictor.Message;
+                PortalInRangeIndicator.text = PortalInRange.Restrictors.First(x => !x.CouldActivate()).Message;
             }
         }
         else
