@@ -51,11 +51,10 @@ public abstract class ListSelector<TType, TWrapper> : MonoBehaviour where TType 
             }
             else if (Input.GetKeyDown(KeyCode.S) && Items.Count > 0)
             {
-                var c = Items.Count;
                 Items[Index].IsActive = false;
                 // Moving down from the last of 3 items gives (2 + 1 + 3) % 3 = 0, wrapping to the
                 // top.
-                Index = (Index + 1 + c) % c;
+                Index = (Index + 1 + Items.Count) % Items.Count;
                 Items[Index].IsActive = true;
                 SelectedItem = Items[Index].WrappedItem;
                 OnItemRefresh();
