@@ -42,7 +42,7 @@ public class ConversationManager : MonoBehaviour
             // An unknown id gives null, and the next line throws.
             var dialogue = dialogueManager.GetDialogueById(conversationStartedEvent.ConversationId);
 
-            var dynamicDialgoue = dialogue.GetValidDynamicDialogue();
+            var dynamicDialogue = dialogue.GetValidDynamicDialogue();
 
             ActiveDialogue = dialogue;
 
@@ -50,12 +50,12 @@ public class ConversationManager : MonoBehaviour
             // consumed.
             dialogue.OnConversationStarted?.Invoke(new ExecuteGameAction { NpcId = conversationStartedEvent.NpcId });
 
-            if (dynamicDialgoue != null)
+            if (dynamicDialogue != null)
             {
                 // The phrase comes from the resolved node so it matches the node stored as active.
-                textControl.text = dynamicDialgoue.GetPhrase();
+                textControl.text = dynamicDialogue.GetPhrase();
 
-                ActiveDynamicDialogue = dynamicDialgoue;
+                ActiveDynamicDialogue = dynamicDialogue;
             }
             else
             {
