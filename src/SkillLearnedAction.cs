@@ -8,6 +8,6 @@ public class SkillLearnedAction : BaseAction
     /// </summary>
     public override void Execute(ExecuteGameAction executeGameAction)
     {
-        (SkillManager).AddSkill(SkillName);
+        SkillManager.AddSkill(SkillName);
     }
 }
